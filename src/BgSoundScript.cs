@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Keeps the background music object alive through scene changes.
+/// </summary>
+public class BgSoundScript : MonoBehaviour
+{
+	private void Start()
+	{
+		// Not destroyed when a new scene loads.
+		Object.DontDestroyOnLoad(base.gameObject);
+	}
+
+	private void Update()
+	{
+	}
+}
