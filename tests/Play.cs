@@ -40,6 +40,15 @@ static class Play
 		Assert.Equal(y, p.y, 3);
 	}
 
+	/// <summary>The object has left x and is back where it was one 0.8 s round trip later.</summary>
+	public static void Swings(string name, float x)
+	{
+		var swing = Obj(name).transform.position;
+		Assert.NotEqual(x, swing.x, 2);
+		Host.Step("wait:0.8");
+		At(name, swing.x, swing.y);
+	}
+
 	public static string Sprite(string name) => Obj(name).GetComponent<tk2dSprite>().spriteName;
 
 	public static bool Sounding(string name) => Obj(name).GetComponent<AudioSource>().isPlaying;

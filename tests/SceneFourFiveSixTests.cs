@@ -53,10 +53,7 @@ public class SceneFiveTests
 		At("Glass", -0.63f, -0.72734f);
 		At("Jug2", 2.36f, -1.12426f);
 		Host.Step("wait:0.1");
-		var swing = Obj("Indicator").transform.position;
-		Assert.NotEqual(2.254704f, swing.x, 2);
-		Host.Step("wait:0.8");
-		At("Indicator", swing.x, swing.y);
+		Swings("Indicator", 2.254704f);
 	}
 
 	[Fact]

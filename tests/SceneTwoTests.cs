@@ -17,10 +17,7 @@ public class SceneTwoTests
 		Assert.Equal("ice-2-before-frezz", Sprite("Ice_freez3"));
 		At("Ice_Tray", -0.15f, -1.35f);
 		At("Jug", 1.36f, 1.67f);
-		var swing = Obj("Indicator").transform.position;
-		Assert.NotEqual(1.812224f, swing.x, 2);
-		Host.Step("wait:0.8");
-		At("Indicator", swing.x, swing.y);
+		Swings("Indicator", 1.812224f);
 	}
 
 	[Fact]

@@ -38,10 +38,7 @@ public class SharedTests
 		Assert.False(Enabled("Paused_Menu"));
 		Assert.True(Enabled("P_Resume_X"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Value"));
-		foreach (var name in hiddenOnPause.Split(' ', StringSplitOptions.RemoveEmptyEntries))
-		{
-			Assert.False(Obj(name).activeSelf, name);
-		}
+		Active(hiddenOnPause, false);
 		if (scene == "SceneFive")
 		{
 			Assert.Equal(30, Obj("MaskLayer").GetComponent<Renderer>().sortingOrder);
@@ -56,14 +53,8 @@ public class SharedTests
 		Assert.Equal(0f, Obj("P_Bg").transform.localScale.x, 3);
 		Assert.True(Enabled("Paused_Menu"));
 		Assert.False(Enabled("P_Resume_X"));
-		foreach (var name in shownOnResume.Split(' ', StringSplitOptions.RemoveEmptyEntries))
-		{
-			Assert.True(Obj(name).activeSelf, name);
-		}
-		foreach (var name in hiddenOnResume.Split(' ', StringSplitOptions.RemoveEmptyEntries))
-		{
-			Assert.False(Obj(name).activeSelf, name);
-		}
+		Active(shownOnResume, true);
+		Active(hiddenOnResume, false);
 		if (scene == "SceneFive")
 		{
 			Assert.Equal(6, Obj("MaskLayer").GetComponent<Renderer>().sortingOrder);
@@ -74,6 +65,14 @@ public class SharedTests
 		Host.Step("press:P_Resume_X");
 		Host.Step("press:Paused_Menu");
 		Assert.Equal(1, PlayerPrefs.GetInt("Value"));
+	}
+
+	static void Active(string names, bool active)
+	{
+		foreach (var name in names.Split(' ', StringSplitOptions.RemoveEmptyEntries))
+		{
+			Assert.True(Obj(name).activeSelf == active, name);
+		}
 	}
 
 	[Theory]
