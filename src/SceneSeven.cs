@@ -460,5 +460,8 @@ public class SceneSeven : MonoBehaviour {
     }
     void Update ()
 	{
+		if (Input.GetKey (KeyCode.Escape)) {
+			Application.LoadLevel (Application.loadedLevel - 1);
+		}
 	}
 }
