@@ -460,8 +460,5 @@ public class SceneSeven : MonoBehaviour {
     }
     void Update ()
 	{
-		if (Input.GetKey (KeyCode.Escape)) {
-			Application.LoadLevel (Application.loadedLevel - 1);
-		}
 	}
 }

@@ -211,11 +211,6 @@ public class SceneSix : MonoBehaviour {
     void Update()
     {
 
-        if (Input.GetKey(KeyCode.Escape))
-        {
-            Application.LoadLevel(Application.loadedLevel - 1);
-        }
-
         if (GameManager.Instance.fillingChek)
         {
             // Growth is per frame, not per second. Going from 0 to 1 takes 200 frames, about 3.3s

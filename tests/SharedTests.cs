@@ -106,8 +106,6 @@ public class SharedTests
 	[InlineData("SceneThree", 4)]
 	[InlineData("SceneFour", 5)]
 	[InlineData("SceneFive", 6)]
-	[InlineData("SceneSix", 7)]
-	[InlineData("SceneSeven", 8)]
 	public void Escape_loads_the_previous_build_index(string scene, int index)
 	{
 		Steps("load:" + scene, "wait:0.5");
