@@ -155,7 +155,7 @@ public class SceneFive : MonoBehaviour {
             Application.LoadLevel("LoadingScreen 1");
         }
 	void Update(){
-		if(Input.GetKey(KeyCode.Escape)){
+		if(Input.GetKeyDown(KeyCode.Escape)){
 			Application.LoadLevel(Application.loadedLevel - 1);
 		}
 	}

@@ -50,14 +50,13 @@ public class SceneFour : MonoBehaviour
         Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint + offset);
 
 
-        // Only an exact count of one triggers removal. With zero, or two or more children, the new
-        // glass is just added.
-        if (GameObject.Find("CollectGlass").transform.childCount == 1)
+        // Any glass already there is removed. With no children, the new glass is just added.
+        if (GameObject.Find("CollectGlass").transform.childCount > 0)
         {
             for (int i = 0; i < GameObject.Find("CollectGlass").transform.childCount; i++)
             {
                 // The old glass lasts another 0.15 s and stays a child until then, so a second tap
-                // within that time sees two children.
+                // within that time sees two children and removes both.
                 Destroy(GameObject.Find("CollectGlass").transform.GetChild(i).gameObject, 0.15f);
             }
             holderObj = Instantiate(glassArray[GameManager.Instance.glass_num - 1]) as GameObject;
@@ -114,7 +113,7 @@ public class SceneFour : MonoBehaviour
         GameObject.Find("Paused_Menu").GetComponent<tk2dButton>().enabled = true;
         GameObject.Find("P_Resume_X").GetComponent<tk2dButton>().enabled = false;
         canvasObj.SetActive(true);
-        barObj.SetActive(false);
+        barObj.SetActive(true);
     }
 
     //**** Main Menu Button  ****
@@ -168,7 +167,7 @@ public class SceneFour : MonoBehaviour
         if (PlayerPrefs.GetInt("Type1_Glass11") == 1) { AdsICon_Glass[5].SetActive(false);}
     }
 		void Update(){
-			if(Input.GetKey(KeyCode.Escape)){
+			if(Input.GetKeyDown(KeyCode.Escape)){
 				Application.LoadLevel(Application.loadedLevel - 1);
 			}
 		}

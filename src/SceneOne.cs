@@ -300,17 +300,18 @@ public class SceneOne : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs once per knife tap. The branch is picked by cutCount as it stands when the 0.6 s wait
-    /// ends, not as it was at the tap. Two taps inside 0.6 s make both runs see the same, later
-    /// count. A count above 3 matches no branch and does nothing.
+    /// Runs once per knife tap. The branch is picked by cutCount as it was at the tap, so two taps
+    /// inside 0.6 s still run their own stages in turn. A count above 3 matches no branch and does
+    /// nothing.
     /// </summary>
     IEnumerator WaitForCut()
     {
+        int cutCount = GameManager.Instance.cutCount;
         yield return new WaitForSeconds(0.6f);
         // First cut. The first slice slides off, the knife moves to the second cut position, and
         // the sprite shows one slice gone. The second slice is raised to sorting order 8 before it
         // moves on the next cut.
-        if ((GameManager.Instance.cutCount == 1)) {
+        if ((cutCount == 1)) {
             iTween.MoveTo(GameObject.Find("Apple_P1"), iTween.Hash(
                 "x", 0.36f,
                 "y", -0.004510343f,
@@ -331,7 +332,7 @@ public class SceneOne : MonoBehaviour
 
         // Second cut. Same pattern as the first, one slice further along. The third slice gets
         // sorting order 8 ready for the last cut.
-        if ((GameManager.Instance.cutCount == 2)) {
+        if ((cutCount == 2)) {
             iTween.MoveTo(GameObject.Find("Apple_P2"), iTween.Hash(
                 "x", 0.21f,
                 "y", -0.007426977f,
@@ -352,7 +353,7 @@ public class SceneOne : MonoBehaviour
 
         // Last cut. All delays below count from this frame and so form one timeline: knife out at
         // 0.2 s, board in at 0.4 s, bowl in at 0.5 s, tilt at 0.6 s.
-        if ((GameManager.Instance.cutCount == 3)) {
+        if ((cutCount == 3)) {
             iTween.MoveTo(GameObject.Find("Apple_P3"), iTween.Hash(
                 "x", 0.09278902f,
                 "y", -0.01181799f,
@@ -522,8 +523,9 @@ public class SceneOne : MonoBehaviour
     /// </summary>
     IEnumerator WaitForBluBerry()
     {
+        int cutCount = GameManager.Instance.cutCount;
         yield return new WaitForSeconds(0.4f);
-        if ((GameManager.Instance.cutCount == 1)) {
+        if ((cutCount == 1)) {
             // Both sprites are swapped before the piece slides, so the cut shows at once.
             GameObject.Find("BlueBerry").GetComponent<tk2dSprite>().SetSprite("blueberry-2");
             GameObject.Find("Bluebry_P1").GetComponent<tk2dSprite>().SetSprite("blueberry-3");
@@ -672,8 +674,9 @@ public class SceneOne : MonoBehaviour
     /// </summary>
     IEnumerator WaitForBanana()
     {
+        int cutCount = GameManager.Instance.cutCount;
         yield return new WaitForSeconds(0.6f);
-        if ((GameManager.Instance.cutCount == 1)) {
+        if ((cutCount == 1)) {
             iTween.MoveTo(GameObject.Find("Banana_P1"), iTween.Hash(
                 "x", 0.16f,
                 "y", -0.04446501f,
@@ -692,7 +695,7 @@ public class SceneOne : MonoBehaviour
             GameObject.Find("Banana_P2").GetComponent<Renderer>().sortingOrder = 8;
         }
 
-        if ((GameManager.Instance.cutCount == 2)) {
+        if ((cutCount == 2)) {
             iTween.MoveTo(GameObject.Find("Banana_P2"), iTween.Hash(
                 "x", 0.07037359f,
                 "y", -0.02074504f,
@@ -711,7 +714,7 @@ public class SceneOne : MonoBehaviour
             GameObject.Find("Banana_P3").GetComponent<Renderer>().sortingOrder = 8;
         }
 
-        if ((GameManager.Instance.cutCount == 3)) {
+        if ((cutCount == 3)) {
             iTween.MoveTo(GameObject.Find("Banana_P3"), iTween.Hash(
                 "x", -0.03358105f,
                 "y", -0.06606382f,
@@ -859,8 +862,9 @@ public class SceneOne : MonoBehaviour
     /// </summary>
     IEnumerator WaitForChoco()
     {
+        int cutCount = GameManager.Instance.cutCount;
         yield return new WaitForSeconds(0.4f);
-        if ((GameManager.Instance.cutCount == 1)) {
+        if ((cutCount == 1)) {
             iTween.MoveTo(GameObject.Find("Choco_P1"), iTween.Hash(
                 "x", 0.1848961f,
                 "y", -0.08590889f,
@@ -1006,8 +1010,9 @@ public class SceneOne : MonoBehaviour
     /// </summary>
     IEnumerator WaitForMango()
     {
+        int cutCount = GameManager.Instance.cutCount;
         yield return new WaitForSeconds(0.6f);
-        if ((GameManager.Instance.cutCount == 1)) {
+        if ((cutCount == 1)) {
             iTween.MoveTo(GameObject.Find("Mango_P1"), iTween.Hash(
                 "x", 0.31f,
                 "y", -0.004510343f,
@@ -1026,7 +1031,7 @@ public class SceneOne : MonoBehaviour
             GameObject.Find("Mango_P2").GetComponent<Renderer>().sortingOrder = 8;
         }
 
-        if ((GameManager.Instance.cutCount == 2)) {
+        if ((cutCount == 2)) {
             iTween.MoveTo(GameObject.Find("Mango_P2"), iTween.Hash(
                 "x", 0.141862f,
                 "y", -0.04527611f,
@@ -1045,7 +1050,7 @@ public class SceneOne : MonoBehaviour
             GameObject.Find("Mango_P3").GetComponent<Renderer>().sortingOrder = 8;
         }
 
-        if ((GameManager.Instance.cutCount == 3)) {
+        if ((cutCount == 3)) {
             iTween.MoveTo(GameObject.Find("Mango_P3"), iTween.Hash(
                 "x", 0.0568386f,
                 "y", -0.02470571f,
@@ -1211,8 +1216,9 @@ public class SceneOne : MonoBehaviour
     /// </summary>
     IEnumerator WaitForOrange()
     {
+        int cutCount = GameManager.Instance.cutCount;
         yield return new WaitForSeconds(0.6f);
-        if ((GameManager.Instance.cutCount == 1)) {
+        if ((cutCount == 1)) {
             iTween.MoveTo(GameObject.Find("Orange_P1"), iTween.Hash(
                 "x", 0.23f,
                 "y", -0.13f,
@@ -1231,7 +1237,7 @@ public class SceneOne : MonoBehaviour
             GameObject.Find("Orange_P2").GetComponent<Renderer>().sortingOrder = 8;
         }
 
-        if ((GameManager.Instance.cutCount == 2)) {
+        if ((cutCount == 2)) {
             iTween.MoveTo(GameObject.Find("Orange_P2"), iTween.Hash(
                 "x", 0.15f,
                 "y", -0.007426977f,
@@ -1250,7 +1256,7 @@ public class SceneOne : MonoBehaviour
             GameObject.Find("Orange_P3").GetComponent<Renderer>().sortingOrder = 8;
         }
 
-        if ((GameManager.Instance.cutCount == 3)) {
+        if ((cutCount == 3)) {
             iTween.MoveTo(GameObject.Find("Orange_P3"), iTween.Hash(
                 "x", 0.06851026f,
                 "y", -0.01190031f,
@@ -1416,8 +1422,9 @@ public class SceneOne : MonoBehaviour
     /// </summary>
     IEnumerator WaitForPeach()
     {
+        int cutCount = GameManager.Instance.cutCount;
         yield return new WaitForSeconds(0.4f);
-        if ((GameManager.Instance.cutCount == 1)) {
+        if ((cutCount == 1)) {
             iTween.MoveTo(GameObject.Find("Peach_P1"), iTween.Hash(
                 "x", 0.37f,
                 "y", -0.08f,
@@ -1436,7 +1443,7 @@ public class SceneOne : MonoBehaviour
             GameObject.Find("Peach_P2").GetComponent<Renderer>().sortingOrder = 8;
         }
 
-        if ((GameManager.Instance.cutCount == 2)) {
+        if ((cutCount == 2)) {
             iTween.MoveTo(GameObject.Find("Peach_P2"), iTween.Hash(
                 "x", 0.1644479f,
                 "y", -0.05713654f,
@@ -1455,7 +1462,7 @@ public class SceneOne : MonoBehaviour
             GameObject.Find("Peach_P3").GetComponent<Renderer>().sortingOrder = 8;
         }
 
-        if ((GameManager.Instance.cutCount == 3)) {
+        if ((cutCount == 3)) {
             iTween.MoveTo(GameObject.Find("Peach_P3"), iTween.Hash(
                 "x", 0.06851026f,
                 "y", -0.06160969f,
@@ -1603,8 +1610,9 @@ public class SceneOne : MonoBehaviour
     /// </summary>
     IEnumerator WaitForRespberry()
     {
+        int cutCount = GameManager.Instance.cutCount;
         yield return new WaitForSeconds(0.4f);
-        if ((GameManager.Instance.cutCount == 1)) {
+        if ((cutCount == 1)) {
             iTween.MoveTo(GameObject.Find("Res_P1"), iTween.Hash(
                 "x", 0.17f,
                 "y", 0.02165473f,
@@ -1745,8 +1753,9 @@ public class SceneOne : MonoBehaviour
     /// </summary>
     IEnumerator WaitForStrawberry()
     {
+        int cutCount = GameManager.Instance.cutCount;
         yield return new WaitForSeconds(0.4f);
-        if ((GameManager.Instance.cutCount == 1)) {
+        if ((cutCount == 1)) {
             // Both sprites are swapped before the piece slides, so the cut shows at once.
             GameObject.Find("Strwbry_P1").GetComponent<tk2dSprite>().SetSprite("strawberry-2");
             GameObject.Find("Strawberry").GetComponent<tk2dSprite>().SetSprite("strawberry-3");
@@ -1994,10 +2003,10 @@ public class SceneOne : MonoBehaviour
     void Update()
     {
         // Android Back Key
-        if (Input.GetKey(KeyCode.Escape)) {
-            // GetKey is true on every frame the key is held, so the load can be requested more
-            // than once before the scene switches. Like Back_Fun, it goes to the previous build
-            // index, so this scene must not be first in the build order.
+        if (Input.GetKeyDown(KeyCode.Escape)) {
+            // GetKeyDown is true only on the frame the key goes down, so a held key goes back one
+            // scene only. Like Back_Fun, it goes to the previous build index, so this scene must
+            // not be first in the build order.
             Application.LoadLevel(Application.loadedLevel - 1);
         }
     }

@@ -162,10 +162,13 @@ public class SceneSeven : MonoBehaviour {
 		curScreenPoint = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
 		Vector3 curPosition = Camera.main.ScreenToWorldPoint (curScreenPoint + offset);
 
-		// Only one straw is kept. childCount is read before the new straw is added, and the old
-		// one is destroyed after 0.25s, before the new one's 0.5s jump ends.
-		if (GameObject.Find ("CollectStraws").transform.childCount == 1) {
-			Destroy (GameObject.Find ("CollectStraws").transform.GetChild (0).gameObject, 0.25f);
+		// Only one straw is kept. childCount is read before the new straw is added, and every old
+		// one, even one already waiting out its 0.25s, is destroyed after 0.25s, before the new
+		// one's 0.5s jump ends.
+		if (GameObject.Find ("CollectStraws").transform.childCount > 0) {
+			for (int i = 0; i < GameObject.Find ("CollectStraws").transform.childCount; i++) {
+				Destroy (GameObject.Find ("CollectStraws").transform.GetChild (i).gameObject, 0.25f);
+			}
 			strawsTemp = Instantiate (strawsArray [GameManager.Instance.straws_num - 1]);
 			strawsTemp.transform.SetParent (GameObject.Find ("CollectStraws").transform);
 			strawsTemp.transform.position = new Vector3 (curPosition.x, curPosition.y, 0.0f);	

@@ -63,6 +63,8 @@ public class SceneThree : MonoBehaviour {
     /// </summary>
     IEnumerator Start()
     {
+        // A blend left running by going back would otherwise finish this visit's blend.
+        GameManager.Instance.blendrShake = false;
 
         yield return new WaitForSeconds(0.0f);
 
@@ -134,6 +136,8 @@ public class SceneThree : MonoBehaviour {
 
         yield return new WaitForSeconds(0.5f);
 
+        // The looping move would overwrite the new place, so it is stopped first.
+        iTween.Stop(GameObject.Find("Indicator"), "MoveTo");
         GameObject.Find("Indicator").transform.position = new Vector2(2.282983f, -1.069655f);
 
         yield return new WaitForSeconds(0.1f);
@@ -218,6 +222,7 @@ public class SceneThree : MonoBehaviour {
 
         yield return new WaitForSeconds(0.3f);
 
+        iTween.Stop(GameObject.Find("Indicator"), "MoveTo");
         GameObject.Find("Indicator").transform.position = new Vector2(0.7332386f, -1.593513f);
 
         // This is the only place the button is re-enabled.
@@ -260,9 +265,9 @@ public class SceneThree : MonoBehaviour {
     void Update()
     {
 
-        // GetKey is true on every frame the key is held, so the load is requested repeatedly until
-        // the scene changes.
-        if (Input.GetKey(KeyCode.Escape))
+        // GetKeyDown is true only on the frame the key goes down, so a held key goes back one
+        // scene only.
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             Application.LoadLevel(Application.loadedLevel - 1);
         }

@@ -16,6 +16,8 @@ public class SceneTwo : MonoBehaviour
 		
 		// Cleared until a tray is picked; every sprite name below is built from this number.
 		GameManager.Instance.tray_num = 0;
+		// A bar left running by a restart or back would otherwise finish this visit's freeze.
+		GameManager.Instance.barCheck = false;
 		canvasObj.SetActive(true);
 		barMove.SetActive(false);
 		// Moves TrayContainer to x -293 from 0.1 s to 0.7 s; the next tween waits until 0.8 s, so
@@ -139,6 +141,8 @@ public class SceneTwo : MonoBehaviour
 		// Drag is added only after the last mould, so the tray cannot be moved during pouring.
 		GameObject.Find("Ice_Tray").AddComponent<Drag>();
 		yield return new WaitForSeconds(0.3f);
+		// The looping move would overwrite the new place, so it is stopped first.
+		iTween.Stop(GameObject.Find("Indicator"), "MoveTo");
 		GameObject.Find("Indicator").transform.position = new Vector2(2.136793f, -1.58064f);
 		GameObject.Find("ActivitySound").GetComponent<AudioSource>().Play();
 		GameObject.Find("ActivityParticls").GetComponent<ParticleSystem>().Play();
@@ -280,8 +284,8 @@ public class SceneTwo : MonoBehaviour
 
 	private void Update()
 	{
-		// GetKey is true on every frame the key is held, not only on the first.
-		if (Input.GetKey(KeyCode.Escape))
+		// GetKeyDown is true only on the first frame the key is held, not on every one.
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			Application.LoadLevel(Application.loadedLevel - 1);
 		}

@@ -369,7 +369,8 @@ namespace UnityEngine
 	{
 		public static Vector3 mousePosition => EngineLoop.Pointer;
 
-		public static bool GetKey(KeyCode key) => key == EngineLoop.HeldKey;
+		/// <summary>True in the frame the key goes down, not in the frames after while it is held.</summary>
+		public static bool GetKeyDown(KeyCode key) => key == EngineLoop.HeldKey && EngineLoop.HeldKey != EngineLoop.heldBefore;
 	}
 
 	public static class Random
@@ -430,6 +431,7 @@ namespace UnityEngine
 
 		public static Vector3 Pointer;
 		public static KeyCode? HeldKey;
+		internal static KeyCode? heldBefore;
 
 		internal static double time;
 		internal static int? loadRequest;
@@ -450,7 +452,7 @@ namespace UnityEngine
 
 		/// <summary>
 		/// One frame: Start for new scripts, Update, coroutines whose wait is over, due destroys,
-		/// then a load asked for.
+		/// then a load asked for. The key held now is the key held before in the next frame.
 		/// </summary>
 		public static void Frame()
 		{
@@ -464,6 +466,7 @@ namespace UnityEngine
 			{
 				Send(script, "Update", null);
 			}
+			heldBefore = HeldKey;
 			foreach (var entry in routines.ToList())
 			{
 				if (entry.at <= time + 1e-6)

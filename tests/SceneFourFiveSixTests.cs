@@ -29,6 +29,12 @@ public class SceneFourTests
 		Assert.False(Has("glassArray1(Clone)"));
 		Host.Step("wait:0.4");
 		At("glassArray4(Clone)", 0.05749275f, -0.8208416f);
+		// A pick while the old glass still waits out its 0.15 s replaces both.
+		Host.Step("Creat_Glass:6");
+		Host.Step("Creat_Glass:7");
+		Host.Step("wait:0.2");
+		Assert.Equal(1, Obj("CollectGlass").transform.childCount);
+		Assert.True(Has("glassArray6(Clone)"));
 	}
 }
 

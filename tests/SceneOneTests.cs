@@ -70,6 +70,18 @@ public class SceneOneTests
 	}
 
 	[Fact]
+	public void Taps_inside_the_wait_still_run_one_stage_each()
+	{
+		Steps("load:SceneOne", "Select_Fruit:1", "wait:0.5", "press:Knife", "wait:0.2", "press:Knife", "wait:0.5");
+		Assert.Equal("apple-2", Sprite("Apple"));
+		Host.Step("wait:0.2");
+		Assert.Equal("apple-3", Sprite("Apple"));
+
+		Steps("load:SceneOne", "Select_Fruit:3", "wait:0.5", "press:Knife", "wait:0.1", "press:Knife", "wait:3");
+		At("NextBtn", 2.59f, 4.24f);
+	}
+
+	[Fact]
 	public void A_tap_past_the_last_cut_and_a_pick_outside_1_to_9_do_nothing_more()
 	{
 		Steps("load:SceneOne", "Select_Fruit:3", "wait:0.5", "press:Knife", "wait:3");

@@ -71,6 +71,12 @@ public class SceneSevenTests
 		Assert.Equal(1, straws.childCount);
 		Assert.Equal("strawsArray2(Clone)", straws.GetChild(0).gameObject.name);
 		At("strawsArray2(Clone)", 1.004877f, 0.7555635f);
+		// A pick while the old straw still waits out its 0.25s replaces both.
+		Host.Step("Creat_Straws:4");
+		Host.Step("Creat_Straws:5");
+		Host.Step("wait:0.3");
+		Assert.Equal(1, straws.childCount);
+		Assert.Equal("strawsArray4(Clone)", straws.GetChild(0).gameObject.name);
 	}
 
 	[Fact]

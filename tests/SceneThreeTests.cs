@@ -30,7 +30,9 @@ public class SceneThreeTests
 	{
 		Steps("load:SceneThree", "wait:1", "MilkDrop", "wait:0.1");
 		Assert.True(Sounding("MilkSound"));
-		Host.Step("wait:5.4");
+		Host.Step("wait:5.15");
+		At("Indicator", 2.282983f, -1.069655f);
+		Host.Step("wait:0.25");
 		Assert.True(Obj("MilkLayer").GetComponent<tk2dSpriteAnimator>().Playing);
 		Assert.False(Emitting("MilkParticls1"));
 		Assert.False(Sounding("MilkSound"));
@@ -55,6 +57,7 @@ public class SceneThreeTests
 		At("Bowl", 5.69f, 1.31888f);
 		Host.Step("wait:0.2");
 		At("Mixer_Base", -0.11f, -1.05f);
+		At("Indicator", 0.7332386f, -1.593513f);
 	}
 
 	[Fact]
@@ -78,5 +81,13 @@ public class SceneThreeTests
 		Host.Step("wait:0.3");
 		Assert.Equal(1f, Obj("FruitLayer").transform.localScale.y, 3);
 		Assert.Equal(milk, Obj("MilkLayer").transform.localScale.y);
+
+		// Going back in the middle of a blend leaves no blend running in the next visit.
+		Steps(Filled);
+		Host.Step("press:Mixer_Btn");
+		Host.Step("wait:1");
+		Host.Step("key:Escape");
+		Host.Step("load:SceneThree");
+		Assert.False(Game.blendrShake);
 	}
 }

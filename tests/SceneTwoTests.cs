@@ -31,7 +31,9 @@ public class SceneTwoTests
 		Host.Step("JugMove");
 		Host.Step("wait:13");
 		Assert.Empty(Obj("Ice_Tray").GetComponents<Drag>());
-		Host.Step("wait:1");
+		Host.Step("wait:0.55");
+		At("Indicator", 2.136793f, -1.58064f);
+		Host.Step("wait:0.45");
 		for (int i = 1; i <= 5; i++)
 		{
 			Assert.Equal(1f, Obj("Ice_freez" + i).transform.localScale.y, 3);
@@ -72,6 +74,14 @@ public class SceneTwoTests
 		At("NextBtn", 2.64f, 4.21f);
 		Assert.True(Sounding("ClockEndSound"));
 		Assert.False(Sounding("FrezerSound"));
+
+		// A restart while the bar runs leaves no bar running in the new visit.
+		Steps(Poured);
+		Host.Step("drag:Ice_Tray:0,0.5");
+		Host.Step("wait:3");
+		Host.Step("Restart_Fun");
+		Host.Step("wait:1.1");
+		Assert.False(Game.barCheck);
 	}
 
 	[Fact]

@@ -22,7 +22,7 @@ public class SharedTests
 	[Theory]
 	[InlineData("SceneOne", "canvasObj", "canvasObj", "")]
 	[InlineData("SceneTwo", "canvasObj", "canvasObj", "")]
-	[InlineData("SceneFour", "canvasObj barObj", "canvasObj", "barObj")]
+	[InlineData("SceneFour", "canvasObj barObj", "canvasObj barObj", "")]
 	[InlineData("SceneFive", "", "", "")]
 	[InlineData("SceneSix", "canvasObj", "canvasObj", "")]
 	[InlineData("SceneSeven", "canvasObj barImageObj", "canvasObj", "barImageObj")]
@@ -110,6 +110,10 @@ public class SharedTests
 	{
 		Steps("load:" + scene, "wait:0.5");
 		Assert.Equal(index, Application.loadedLevel);
+		Host.Step("key:Escape");
+		Assert.Equal(index - 1, Application.loadedLevel);
+		// Held on over more frames, the key goes back no further.
+		Host.Step("key:Escape");
 		Host.Step("key:Escape");
 		Assert.Equal(index - 1, Application.loadedLevel);
 	}
