@@ -79,7 +79,7 @@ public class SceneOne : MonoBehaviour
     {
         // The order follows the handler names: 1 Apple, 2 Banana, 3 BluBerry, 4 Chocolate, 5
         // Mango, 6 Orange, 7 Peach, 8 Respberry, 9 Strawberry.
-        switch ((GameManager.Instance.fruit_type)) {
+        switch (GameManager.Instance.fruit_type) {
         case 1:
             fruits [0].SetActive(true);
             fruits [1].SetActive(false);
@@ -265,7 +265,7 @@ public class SceneOne : MonoBehaviour
         // start WaitForCut, which then matches no branch.
         GameManager.Instance.cutCount++;
         GameObject.Find("CutingSound").GetComponent<AudioSource>().Play();
-        if ((GameManager.Instance.cutCount == 1)) {
+        if (GameManager.Instance.cutCount == 1) {
             iTween.MoveTo(GameObject.Find("Knife"), iTween.Hash(
                 "x", -0.26f,
                 "y", -2.87f,
@@ -274,7 +274,7 @@ public class SceneOne : MonoBehaviour
                 "easetype", iTween.EaseType.linear));
         }
 
-        if ((GameManager.Instance.cutCount == 2)) {
+        if (GameManager.Instance.cutCount == 2) {
             iTween.MoveTo(GameObject.Find("Knife"), iTween.Hash(
                 "x", -0.6116242f,
                 "y", -2.638601f,
@@ -283,7 +283,7 @@ public class SceneOne : MonoBehaviour
                 "easetype", iTween.EaseType.linear));
         }
 
-        if ((GameManager.Instance.cutCount == 3)) {
+        if (GameManager.Instance.cutCount == 3) {
             iTween.MoveTo(GameObject.Find("Knife"), iTween.Hash(
                 "x", -1.142463f,
                 "y", -2.873157f,
@@ -311,7 +311,7 @@ public class SceneOne : MonoBehaviour
         // First cut. The first slice slides off, the knife moves to the second cut position, and
         // the sprite shows one slice gone. The second slice is raised to sorting order 8 before it
         // moves on the next cut.
-        if ((cutCount == 1)) {
+        if (cutCount == 1) {
             iTween.MoveTo(GameObject.Find("Apple_P1"), iTween.Hash(
                 "x", 0.36f,
                 "y", -0.004510343f,
@@ -332,7 +332,7 @@ public class SceneOne : MonoBehaviour
 
         // Second cut. Same pattern as the first, one slice further along. The third slice gets
         // sorting order 8 ready for the last cut.
-        if ((cutCount == 2)) {
+        if (cutCount == 2) {
             iTween.MoveTo(GameObject.Find("Apple_P2"), iTween.Hash(
                 "x", 0.21f,
                 "y", -0.007426977f,
@@ -353,7 +353,7 @@ public class SceneOne : MonoBehaviour
 
         // Last cut. All delays below count from this frame and so form one timeline: knife out at
         // 0.2 s, board in at 0.4 s, bowl in at 0.5 s, tilt at 0.6 s.
-        if ((cutCount == 3)) {
+        if (cutCount == 3) {
             iTween.MoveTo(GameObject.Find("Apple_P3"), iTween.Hash(
                 "x", 0.09278902f,
                 "y", -0.01181799f,
@@ -503,7 +503,7 @@ public class SceneOne : MonoBehaviour
     {
         GameManager.Instance.cutCount++;
         GameObject.Find("CutingSound").GetComponent<AudioSource>().Play();
-        if ((GameManager.Instance.cutCount == 1)) {
+        if (GameManager.Instance.cutCount == 1) {
             iTween.MoveTo(GameObject.Find("Knife"), iTween.Hash(
                 "x", -0.7393905f,
                 "y", -2.068801f,
@@ -525,7 +525,7 @@ public class SceneOne : MonoBehaviour
     {
         int cutCount = GameManager.Instance.cutCount;
         yield return new WaitForSeconds(0.4f);
-        if ((cutCount == 1)) {
+        if (cutCount == 1) {
             // Both sprites are swapped before the piece slides, so the cut shows at once.
             GameObject.Find("BlueBerry").GetComponent<tk2dSprite>().SetSprite("blueberry-2");
             GameObject.Find("Bluebry_P1").GetComponent<tk2dSprite>().SetSprite("blueberry-3");
@@ -638,7 +638,7 @@ public class SceneOne : MonoBehaviour
     {
         GameManager.Instance.cutCount++;
         GameObject.Find("CutingSound").GetComponent<AudioSource>().Play();
-        if ((GameManager.Instance.cutCount == 1)) {
+        if (GameManager.Instance.cutCount == 1) {
             iTween.MoveTo(GameObject.Find("Knife"), iTween.Hash(
                 "x", 0.3097228f,
                 "y", -1.721828f,
@@ -646,7 +646,7 @@ public class SceneOne : MonoBehaviour
                 "islocal", true,
                 "easetype", iTween.EaseType.linear));
         }
-        if ((GameManager.Instance.cutCount == 2)) {
+        if (GameManager.Instance.cutCount == 2) {
             iTween.MoveTo(GameObject.Find("Knife"), iTween.Hash(
                 "x", -0.702459f,
                 "y", -2.241237f,
@@ -654,7 +654,7 @@ public class SceneOne : MonoBehaviour
                 "islocal", true,
                 "easetype", iTween.EaseType.linear));
         }
-        if ((GameManager.Instance.cutCount == 3)) {
+        if (GameManager.Instance.cutCount == 3) {
             iTween.MoveTo(GameObject.Find("Knife"), iTween.Hash(
                 "x", -1.261822f,
                 "y", -1.948237f,
@@ -676,7 +676,7 @@ public class SceneOne : MonoBehaviour
     {
         int cutCount = GameManager.Instance.cutCount;
         yield return new WaitForSeconds(0.6f);
-        if ((cutCount == 1)) {
+        if (cutCount == 1) {
             iTween.MoveTo(GameObject.Find("Banana_P1"), iTween.Hash(
                 "x", 0.16f,
                 "y", -0.04446501f,
@@ -695,7 +695,7 @@ public class SceneOne : MonoBehaviour
             GameObject.Find("Banana_P2").GetComponent<Renderer>().sortingOrder = 8;
         }
 
-        if ((cutCount == 2)) {
+        if (cutCount == 2) {
             iTween.MoveTo(GameObject.Find("Banana_P2"), iTween.Hash(
                 "x", 0.07037359f,
                 "y", -0.02074504f,
@@ -714,7 +714,7 @@ public class SceneOne : MonoBehaviour
             GameObject.Find("Banana_P3").GetComponent<Renderer>().sortingOrder = 8;
         }
 
-        if ((cutCount == 3)) {
+        if (cutCount == 3) {
             iTween.MoveTo(GameObject.Find("Banana_P3"), iTween.Hash(
                 "x", -0.03358105f,
                 "y", -0.06606382f,
@@ -843,7 +843,7 @@ public class SceneOne : MonoBehaviour
     {
         GameManager.Instance.cutCount++;
         GameObject.Find("CutingSound").GetComponent<AudioSource>().Play();
-        if ((GameManager.Instance.cutCount == 1)) {
+        if (GameManager.Instance.cutCount == 1) {
             iTween.MoveTo(GameObject.Find("Knife"), iTween.Hash(
                 "x", -0.4041489f,
                 "y", -2.347507f,
@@ -864,7 +864,7 @@ public class SceneOne : MonoBehaviour
     {
         int cutCount = GameManager.Instance.cutCount;
         yield return new WaitForSeconds(0.4f);
-        if ((cutCount == 1)) {
+        if (cutCount == 1) {
             iTween.MoveTo(GameObject.Find("Choco_P1"), iTween.Hash(
                 "x", 0.1848961f,
                 "y", -0.08590889f,
@@ -975,7 +975,7 @@ public class SceneOne : MonoBehaviour
     {
         GameManager.Instance.cutCount++;
         GameObject.Find("CutingSound").GetComponent<AudioSource>().Play();
-        if ((GameManager.Instance.cutCount == 1)) {
+        if (GameManager.Instance.cutCount == 1) {
             iTween.MoveTo(GameObject.Find("Knife"), iTween.Hash(
                 "x", 0.4204895f,
                 "y", -1.78417f,
@@ -983,7 +983,7 @@ public class SceneOne : MonoBehaviour
                 "islocal", true,
                 "easetype", iTween.EaseType.linear));
         }
-        if ((GameManager.Instance.cutCount == 2)) {
+        if (GameManager.Instance.cutCount == 2) {
             iTween.MoveTo(GameObject.Find("Knife"), iTween.Hash(
                 "x", -0.4121915f,
                 "y", -1.885101f,
@@ -991,7 +991,7 @@ public class SceneOne : MonoBehaviour
                 "islocal", true,
                 "easetype", iTween.EaseType.linear));
         }
-        if ((GameManager.Instance.cutCount == 3)) {
+        if (GameManager.Instance.cutCount == 3) {
             iTween.MoveTo(GameObject.Find("Knife"), iTween.Hash(
                 "x", -1.068244f,
                 "y", -1.670623f,
@@ -1012,7 +1012,7 @@ public class SceneOne : MonoBehaviour
     {
         int cutCount = GameManager.Instance.cutCount;
         yield return new WaitForSeconds(0.6f);
-        if ((cutCount == 1)) {
+        if (cutCount == 1) {
             iTween.MoveTo(GameObject.Find("Mango_P1"), iTween.Hash(
                 "x", 0.31f,
                 "y", -0.004510343f,
@@ -1031,7 +1031,7 @@ public class SceneOne : MonoBehaviour
             GameObject.Find("Mango_P2").GetComponent<Renderer>().sortingOrder = 8;
         }
 
-        if ((cutCount == 2)) {
+        if (cutCount == 2) {
             iTween.MoveTo(GameObject.Find("Mango_P2"), iTween.Hash(
                 "x", 0.141862f,
                 "y", -0.04527611f,
@@ -1050,7 +1050,7 @@ public class SceneOne : MonoBehaviour
             GameObject.Find("Mango_P3").GetComponent<Renderer>().sortingOrder = 8;
         }
 
-        if ((cutCount == 3)) {
+        if (cutCount == 3) {
             iTween.MoveTo(GameObject.Find("Mango_P3"), iTween.Hash(
                 "x", 0.0568386f,
                 "y", -0.02470571f,
@@ -1181,7 +1181,7 @@ public class SceneOne : MonoBehaviour
     {
         GameManager.Instance.cutCount++;
         GameObject.Find("CutingSound").GetComponent<AudioSource>().Play();
-        if ((GameManager.Instance.cutCount == 1)) {
+        if (GameManager.Instance.cutCount == 1) {
             iTween.MoveTo(GameObject.Find("Knife"), iTween.Hash(
                 "x", 0.1804004f,
                 "y", -1.471171f,
@@ -1189,7 +1189,7 @@ public class SceneOne : MonoBehaviour
                 "islocal", true,
                 "easetype", iTween.EaseType.linear));
         }
-        if ((GameManager.Instance.cutCount == 2)) {
+        if (GameManager.Instance.cutCount == 2) {
             iTween.MoveTo(GameObject.Find("Knife"), iTween.Hash(
                 "x", -0.4782515f,
                 "y", -2.440507f,
@@ -1197,7 +1197,7 @@ public class SceneOne : MonoBehaviour
                 "islocal", true,
                 "easetype", iTween.EaseType.linear));
         }
-        if ((GameManager.Instance.cutCount == 3)) {
+        if (GameManager.Instance.cutCount == 3) {
             iTween.MoveTo(GameObject.Find("Knife"), iTween.Hash(
                 "x", -0.9753475f,
                 "y", -1.955839f,
@@ -1218,7 +1218,7 @@ public class SceneOne : MonoBehaviour
     {
         int cutCount = GameManager.Instance.cutCount;
         yield return new WaitForSeconds(0.6f);
-        if ((cutCount == 1)) {
+        if (cutCount == 1) {
             iTween.MoveTo(GameObject.Find("Orange_P1"), iTween.Hash(
                 "x", 0.23f,
                 "y", -0.13f,
@@ -1237,7 +1237,7 @@ public class SceneOne : MonoBehaviour
             GameObject.Find("Orange_P2").GetComponent<Renderer>().sortingOrder = 8;
         }
 
-        if ((cutCount == 2)) {
+        if (cutCount == 2) {
             iTween.MoveTo(GameObject.Find("Orange_P2"), iTween.Hash(
                 "x", 0.15f,
                 "y", -0.007426977f,
@@ -1256,7 +1256,7 @@ public class SceneOne : MonoBehaviour
             GameObject.Find("Orange_P3").GetComponent<Renderer>().sortingOrder = 8;
         }
 
-        if ((cutCount == 3)) {
+        if (cutCount == 3) {
             iTween.MoveTo(GameObject.Find("Orange_P3"), iTween.Hash(
                 "x", 0.06851026f,
                 "y", -0.01190031f,
@@ -1386,7 +1386,7 @@ public class SceneOne : MonoBehaviour
     {
         GameManager.Instance.cutCount++;
         GameObject.Find("CutingSound").GetComponent<AudioSource>().Play();
-        if ((GameManager.Instance.cutCount == 1)) {
+        if (GameManager.Instance.cutCount == 1) {
             iTween.MoveTo(GameObject.Find("Knife"), iTween.Hash(
                 "x", 0.1804004f,
                 "y", -1.471171f,
@@ -1394,7 +1394,7 @@ public class SceneOne : MonoBehaviour
                 "islocal", true,
                 "easetype", iTween.EaseType.linear));
         }
-        if ((GameManager.Instance.cutCount == 2)) {
+        if (GameManager.Instance.cutCount == 2) {
             iTween.MoveTo(GameObject.Find("Knife"), iTween.Hash(
                 "x", -0.6391423f,
                 "y", -2.196684f,
@@ -1402,7 +1402,7 @@ public class SceneOne : MonoBehaviour
                 "islocal", true,
                 "easetype", iTween.EaseType.linear));
         }
-        if ((GameManager.Instance.cutCount == 3)) {
+        if (GameManager.Instance.cutCount == 3) {
             iTween.MoveTo(GameObject.Find("Knife"), iTween.Hash(
                 "x", -1.272939f,
                 "y", -2.17183f,
@@ -1424,7 +1424,7 @@ public class SceneOne : MonoBehaviour
     {
         int cutCount = GameManager.Instance.cutCount;
         yield return new WaitForSeconds(0.4f);
-        if ((cutCount == 1)) {
+        if (cutCount == 1) {
             iTween.MoveTo(GameObject.Find("Peach_P1"), iTween.Hash(
                 "x", 0.37f,
                 "y", -0.08f,
@@ -1443,7 +1443,7 @@ public class SceneOne : MonoBehaviour
             GameObject.Find("Peach_P2").GetComponent<Renderer>().sortingOrder = 8;
         }
 
-        if ((cutCount == 2)) {
+        if (cutCount == 2) {
             iTween.MoveTo(GameObject.Find("Peach_P2"), iTween.Hash(
                 "x", 0.1644479f,
                 "y", -0.05713654f,
@@ -1462,7 +1462,7 @@ public class SceneOne : MonoBehaviour
             GameObject.Find("Peach_P3").GetComponent<Renderer>().sortingOrder = 8;
         }
 
-        if ((cutCount == 3)) {
+        if (cutCount == 3) {
             iTween.MoveTo(GameObject.Find("Peach_P3"), iTween.Hash(
                 "x", 0.06851026f,
                 "y", -0.06160969f,
@@ -1591,7 +1591,7 @@ public class SceneOne : MonoBehaviour
     {
         GameManager.Instance.cutCount++;
         GameObject.Find("CutingSound").GetComponent<AudioSource>().Play();
-        if ((GameManager.Instance.cutCount == 1)) {
+        if (GameManager.Instance.cutCount == 1) {
             iTween.MoveTo(GameObject.Find("Knife"), iTween.Hash(
                 "x", -0.3863555f,
                 "y", -1.898841f,
@@ -1612,7 +1612,7 @@ public class SceneOne : MonoBehaviour
     {
         int cutCount = GameManager.Instance.cutCount;
         yield return new WaitForSeconds(0.4f);
-        if ((cutCount == 1)) {
+        if (cutCount == 1) {
             iTween.MoveTo(GameObject.Find("Res_P1"), iTween.Hash(
                 "x", 0.17f,
                 "y", 0.02165473f,
@@ -1734,7 +1734,7 @@ public class SceneOne : MonoBehaviour
     {
         GameManager.Instance.cutCount++;
         GameObject.Find("CutingSound").GetComponent<AudioSource>().Play();
-        if ((GameManager.Instance.cutCount == 1)) {
+        if (GameManager.Instance.cutCount == 1) {
             iTween.MoveTo(GameObject.Find("Knife"), iTween.Hash(
                 "x", -0.6231264f,
                 "y", -1.997698f,
@@ -1755,7 +1755,7 @@ public class SceneOne : MonoBehaviour
     {
         int cutCount = GameManager.Instance.cutCount;
         yield return new WaitForSeconds(0.4f);
-        if ((cutCount == 1)) {
+        if (cutCount == 1) {
             // Both sprites are swapped before the piece slides, so the cut shows at once.
             GameObject.Find("Strwbry_P1").GetComponent<tk2dSprite>().SetSprite("strawberry-2");
             GameObject.Find("Strawberry").GetComponent<tk2dSprite>().SetSprite("strawberry-3");
