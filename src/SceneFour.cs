@@ -59,12 +59,12 @@ public class SceneFour : MonoBehaviour
                 // within that time sees two children and removes both.
                 Destroy(GameObject.Find("CollectGlass").transform.GetChild(i).gameObject, 0.15f);
             }
-            holderObj = Instantiate(glassArray[GameManager.Instance.glass_num - 1]) as GameObject;
+            holderObj = Instantiate(glassArray[GameManager.Instance.glass_num - 1]);
             holderObj.transform.SetParent(GameObject.Find("CollectGlass").transform);
             holderObj.transform.position = new Vector3(curPosition.x, curPosition.y, 0);
         }
         else {
-            holderObj = Instantiate(glassArray[GameManager.Instance.glass_num - 1]) as GameObject;
+            holderObj = Instantiate(glassArray[GameManager.Instance.glass_num - 1]);
             holderObj.transform.SetParent(GameObject.Find("CollectGlass").transform);
             holderObj.transform.position = new Vector3(curPosition.x, curPosition.y, 0);
         }
