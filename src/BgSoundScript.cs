@@ -8,7 +8,7 @@ public class BgSoundScript : MonoBehaviour
 	private void Start()
 	{
 		// Not destroyed when a new scene loads.
-		Object.DontDestroyOnLoad(base.gameObject);
+		DontDestroyOnLoad(gameObject);
 	}
 
 	private void Update()
