@@ -32,11 +32,11 @@ public class SceneFour : MonoBehaviour
         }
 
     /// <summary>
-    /// G_obj counts from 1. Values outside 1 to glassArray.Length throw when the prefab is fetched.
+    /// glass counts from 1. Values outside 1 to glassArray.Length throw when the prefab is fetched.
     /// </summary>
-    public void Creat_Glass(int G_obj)
+    public void Creat_Glass(int glass)
     {
-        GameManager.Instance.glass_num = G_obj;
+        GameManager.Instance.glass_num = glass;
         Creat_Glass_Call();
     }
 		public void Creat_Glass_Call(){
